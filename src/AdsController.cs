@@ -7,6 +7,6 @@ public class AdsController : MonoBehaviour
     {
         if (string.IsNullOrEmpty(zonaId))
             zonaId = video;
-        Advertisement.Show();
+        Advertisement.Show(zonaId);
     }
 }
