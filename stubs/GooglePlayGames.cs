@@ -1,5 +1,5 @@
-// Stand-in for the Google Play Games plugin and its service: the device's player signs in
-// unless told to refuse, and the leaderboards keep the player's best in memory.
+// Stand-in for the Google Play Games plugin and its service (sign-in, leaderboards in memory),
+// and for the Android Play services types that src/ only names.
 using System;
 using System.Collections.Generic;
 using GooglePlayGames.BasicApi;
@@ -8,18 +8,19 @@ using UnityEngine.SocialPlatforms;
 
 namespace GooglePlayGames
 {
-    public class PlayGamesPlatform : ISocialPlatform
+    public class PlayGamesPlatform : ISocialPlatform, ILocalUser
     {
         // False: the player refuses the sign-in.
         public static bool signInAccepted = true;
-        public static Dictionary<string, long> best = new Dictionary<string, long>();
+        public static Dictionary<string, long> best = new();
         public static string leaderboardShown;
+        private bool signedIn;
 
-        public static PlayGamesPlatform Instance { get; private set; }
+        public static PlayGamesPlatform Instance;
 
-        private readonly PlayGamesLocalUser user = new PlayGamesLocalUser();
+        public ILocalUser localUser => this;
 
-        public ILocalUser localUser => user;
+        public void Authenticate(Action<bool> callback) => callback(signedIn = signInAccepted);
 
         public static void InitializeInstance(PlayGamesClientConfiguration config) => Instance = new PlayGamesPlatform();
 
@@ -27,11 +28,11 @@ namespace GooglePlayGames
 
         public void ReportScore(long score, string board, Action<bool> callback)
         {
-            if (user.authenticated && score > best.GetValueOrDefault(board))
+            if (signedIn && score > best.GetValueOrDefault(board))
             {
                 best[board] = score;
             }
-            callback(user.authenticated);
+            callback(signedIn);
         }
 
         public void LoadScores(string board, LeaderboardStart start, int rowCount, LeaderboardCollection collection,
@@ -40,22 +41,7 @@ namespace GooglePlayGames
             callback(new LeaderboardScoreData { PlayerScore = new PlayGamesScore { value = best.GetValueOrDefault(board) } });
         }
 
-        public void ShowLeaderboardUI(string board)
-        {
-            leaderboardShown = board;
-            Debug.Log("Leaderboard shown: " + board);
-        }
-    }
-
-    public class PlayGamesLocalUser : ILocalUser
-    {
-        public bool authenticated { get; private set; }
-
-        public void Authenticate(Action<bool> callback)
-        {
-            authenticated = PlayGamesPlatform.signInAccepted;
-            callback(authenticated);
-        }
+        public void ShowLeaderboardUI(string board) => leaderboardShown = board;
     }
 
     public class PlayGamesScore : IScore
@@ -122,6 +108,32 @@ namespace GooglePlayGames.BasicApi.SavedGame
 namespace GooglePlayGames.Native.PInvoke
 {
     public class PlatformConfiguration
+    {
+    }
+}
+
+namespace Com.Google.Android.Gms.Common.Api
+{
+    public class Status
+    {
+    }
+
+    public class PendingResult<R>
+    {
+    }
+
+    public class GoogleApiClient
+    {
+    }
+}
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+    public class Stats_LoadPlayerStatsResultObject
+    {
+    }
+
+    public class PlayerStats
     {
     }
 }

@@ -1,5 +1,4 @@
-// Stand-in for Unity Ads (UnityEngine.Advertisements): no ad service here; each ad asked for
-// is logged and counted, with the zone it was asked for.
+// Stand-in for Unity Ads (UnityEngine.Advertisements): each ad shown is logged and counted.
 using UnityEngine;
 
 namespace UnityEngine.Advertisements

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine, .UI, .SceneManagement, .SocialPlatforms): plain
-// state for the members the scripts call, and what the host needs to play the engine's part.
+// Stand-in for the Unity engine (UnityEngine, .UI, .SceneManagement, .SocialPlatforms): the
+// members the scripts call, and what the host needs to play the engine's part.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,19 +30,18 @@ namespace UnityEngine
 
     public class GameObject
     {
-        // The loaded scene: every object created since the last SceneManager.LoadScene.
-        internal static List<GameObject> scene = new List<GameObject>();
+        // The objects created since the last SceneManager.LoadScene.
+        internal static List<GameObject> scene = new();
 
         public string name;
-        public string tag = "Untagged";
+        public string tag;
         public bool activeSelf { get; private set; } = true;
-        public Transform transform;
-        private readonly List<Component> components = new List<Component>();
+        public Transform transform = new();
+        private readonly List<Component> components = new();
 
         public GameObject(string name)
         {
             this.name = name;
-            transform = AddComponent<Transform>();
             scene.Add(this);
         }
 
@@ -60,7 +59,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => scene.Find(o => o.activeSelf && o.name == name);
 
-        // Calls the method on each component that has it, public or not, as the engine does.
+        // Calls the method, public or not, on each component that has it.
         public void SendMessage(string methodName, object value = null)
         {
             foreach (Component component in components.ToArray())
@@ -77,14 +76,11 @@ namespace UnityEngine
         public GameObject gameObject;
 
         public Transform transform => gameObject.transform;
-
-        public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
     }
 
-    public class Transform : Component
+    public class Transform
     {
-        public Vector3 position;
-        public Vector3 eulerAngles;
+        public Vector3 position, eulerAngles;
     }
 
     public class WaitForSeconds
@@ -96,8 +92,8 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
-        // Routines waiting, each with the clock time at which it is due.
-        internal static List<(IEnumerator routine, float due)> waiting = new List<(IEnumerator, float)>();
+        // Routines waiting, each with the time it is due.
+        internal static List<(IEnumerator routine, float due)> waiting = new();
 
         public void StartCoroutine(IEnumerator routine) => Resume(routine);
 
@@ -109,7 +105,7 @@ namespace UnityEngine
             }
         }
 
-        // The engine's frame step for coroutines: resumes those whose wait is over.
+        // The engine's frame step for coroutines: resumes those due.
         public static void ResumeCoroutines()
         {
             foreach (var entry in waiting.FindAll(w => w.due <= Time.time))
@@ -122,8 +118,8 @@ namespace UnityEngine
 
     public enum RigidbodyConstraints2D
     {
-        None = 0,
-        FreezeRotation = 4,
+        None,
+        FreezeRotation,
     }
 
     public class Rigidbody2D : Component
@@ -132,7 +128,7 @@ namespace UnityEngine
         public Vector2 velocity;
         public RigidbodyConstraints2D constraints;
 
-        // One 0.02 s physics step of the force on a body of mass 1.
+        // One 0.02 s step of the force on a mass of 1.
         public void AddForce(Vector2 force) => velocity = new Vector2(velocity.x + force.x * 0.02f, velocity.y + force.y * 0.02f);
     }
 
@@ -147,7 +143,7 @@ namespace UnityEngine
 
     public class Animator : Component
     {
-        private readonly Dictionary<string, bool> parameters = new Dictionary<string, bool>();
+        private readonly Dictionary<string, bool> parameters = new();
 
         public bool GetBool(string name) => parameters.GetValueOrDefault(name);
 
@@ -163,14 +159,14 @@ namespace UnityEngine
 
     public class AudioSource : Component
     {
-        public List<AudioClip> played = new List<AudioClip>();
+        public List<AudioClip> played = new();
 
         public void PlayOneShot(AudioClip clip) => played.Add(clip);
     }
 
     public class Material
     {
-        private readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+        private readonly Dictionary<string, Vector2> offsets = new();
 
         public void SetTextureOffset(string name, Vector2 value) => offsets[name] = value;
 
@@ -194,7 +190,6 @@ namespace UnityEngine
     {
         Began,
         Moved,
-        Ended,
     }
 
     public struct Touch
@@ -219,14 +214,12 @@ namespace UnityEngine
 
     public static class Random
     {
-        private static readonly System.Random source = new System.Random();
-
-        public static int Range(int min, int max) => source.Next(min, max);
+        public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
     }
 
     public static class PlayerPrefs
     {
-        private static readonly Dictionary<string, int> values = new Dictionary<string, int>();
+        private static readonly Dictionary<string, int> values = new();
 
         public static int GetInt(string key) => values.GetValueOrDefault(key);
 
@@ -259,8 +252,6 @@ namespace UnityEngine.SocialPlatforms
 
     public interface ILocalUser
     {
-        bool authenticated { get; }
-
         void Authenticate(Action<bool> callback);
     }
 

@@ -11,27 +11,26 @@ using Xunit;
 public class RoundTests
 {
     private readonly GameObject bird = new GameObject("Bird");
-    private readonly GameObject spawn = new GameObject("Spawn");
     private readonly BirdController controller;
     private readonly Rigidbody2D body;
-    private readonly Animator animUI = new GameObject("Canvas").AddComponent<Animator>();
 
     public RoundTests()
     {
         SceneManager.LoadScene("Game");
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        (PlayGamesPlatform.signInAccepted, Time.deltaTime) = (true, 0.1f);
         PlayGamesPlatform.best.Clear();
         PlayerPrefs.SetInt("Top", 0);
         PlayService.Login();
         controller = bird.AddComponent<BirdController>();
         body = controller.Rgb = bird.AddComponent<Rigidbody2D>();
-        (controller.ForcaPulo, controller.animUI, controller.spawn) = (300, animUI, spawn);
+        (controller.ForcaPulo, controller.animUI, controller.spawn) = (300, new Animator(), new GameObject("Spawn"));
+        controller.spawn.SetActive(false);
         (controller.anim, controller.AudioPlay) = (bird.AddComponent<Animator>(), bird.AddComponent<AudioSource>());
         (controller.texto, controller.textoScore, controller.textoTop) = (new Text(), new Text(), new Text());
-        (controller.coinAudio, controller.hitAudio) = (new AudioClip { name = "coin" }, new AudioClip { name = "hit" });
-        (controller.puncAudio, controller.deadAudio) = (new AudioClip { name = "punch" }, new AudioClip { name = "dead" });
+        AudioClip Clip(string name) => new AudioClip { name = name };
+        (controller.coinAudio, controller.hitAudio, controller.puncAudio, controller.deadAudio) = (Clip("coin"), Clip("hit"), Clip("punch"), Clip("dead"));
         controller.ads = bird.AddComponent<AdsController>();
-        Time.deltaTime = 0.1f;
         bird.SendMessage("Start");
     }
 
@@ -52,9 +51,8 @@ public class RoundTests
     {
         Assert.Equal((0f, 5f), (body.gravityScale, body.velocity.x));
         Frame(TouchPhase.Began);
-        Assert.True(spawn.activeSelf && animUI.GetBool("Inicio"));
-        Assert.Equal(2, body.gravityScale);
-        Assert.Equal(6, body.velocity.y);
+        Assert.True(controller.spawn.activeSelf && controller.animUI.GetBool("Inicio"));
+        Assert.Equal((2f, 6f), (body.gravityScale, body.velocity.y));
         body.velocity = new Vector2(1, -4);
         Frame(TouchPhase.Began);
         Assert.Equal(new Vector2(5, 6), body.velocity);
@@ -68,15 +66,12 @@ public class RoundTests
     [Fact]
     public void BirdTiltsTowardItsFlight()
     {
-        body.velocity = new Vector2(5, 2);
-        Frame();
-        Assert.Equal(6.75f, bird.transform.eulerAngles.z, 0.001f);
-        body.velocity = new Vector2(5, 0);
-        Frame();
-        Assert.Equal(6.075f, bird.transform.eulerAngles.z, 0.001f);
-        body.velocity = new Vector2(5, -1);
-        Frame();
-        Assert.Equal(0.9675f, bird.transform.eulerAngles.z, 0.001f);
+        foreach ((float y, float angle) in new[] { (2f, 6.75f), (0f, 6.075f), (-1f, 0.9675f) })
+        {
+            body.velocity = new Vector2(5, y);
+            Frame();
+            Assert.Equal(angle, bird.transform.eulerAngles.z, 0.001f);
+        }
     }
 
     [Fact]
@@ -90,27 +85,20 @@ public class RoundTests
         Assert.Equal("coin,coin,punch,dead", Played());
     }
 
-    [Fact]
-    public void DeathStopsTheBirdRaisesTheTopAndPostsTheScore()
+    [Theory]
+    [InlineData(0, "1")]
+    [InlineData(5, "5")]
+    public void DeathStopsTheBirdRaisesABeatenTopAndPostsTheScore(int top, string topShown)
     {
+        PlayerPrefs.SetInt("Top", top);
         body.constraints = RigidbodyConstraints2D.FreezeRotation;
         Gap();
         Hit("Cano");
         Assert.Equal(new Vector2(5, 0), body.velocity);
         Hit("Dead");
-        Assert.True(controller.anim.GetBool("Dead") && animUI.GetBool("Fim"));
-        Assert.Equal((0f, 0f, 0f), (body.gravityScale, body.velocity.x, body.velocity.y));
-        Assert.Equal(RigidbodyConstraints2D.None, body.constraints);
-        Assert.Equal(("1", "1", 1), (controller.textoScore.text, controller.textoTop.text, PlayerPrefs.GetInt("Top")));
+        Assert.True(controller.anim.GetBool("Dead") && controller.animUI.GetBool("Fim"));
+        Assert.Equal((0f, 0f, 0f, RigidbodyConstraints2D.None), (body.gravityScale, body.velocity.x, body.velocity.y, body.constraints));
+        Assert.Equal(("1", topShown, topShown), (controller.textoScore.text, controller.textoTop.text, PlayerPrefs.GetInt("Top").ToString()));
         Assert.Equal(1, PlayGamesPlatform.best[TunnelBirdService.leaderboard_ranking]);
-    }
-
-    [Fact]
-    public void TopStaysWhenNotBeaten()
-    {
-        PlayerPrefs.SetInt("Top", 5);
-        Gap();
-        Hit("Dead");
-        Assert.Equal(("1", "5", 5), (controller.textoScore.text, controller.textoTop.text, PlayerPrefs.GetInt("Top")));
     }
 }
