@@ -1,6 +1,4 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements): each ad shown is logged and counted.
-using UnityEngine;
-
 namespace UnityEngine.Advertisements
 {
     public static class Advertisement

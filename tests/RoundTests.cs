@@ -10,13 +10,14 @@ using Xunit;
 // Jobs 1 to 3: the bird of the game scene, as the engine calls BirdController.
 public class RoundTests
 {
-    private readonly GameObject bird = new GameObject("Bird");
+    private readonly GameObject bird;
     private readonly BirdController controller;
     private readonly Rigidbody2D body;
 
     public RoundTests()
     {
         SceneManager.LoadScene("Game");
+        bird = new GameObject("Bird");
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
         (PlayGamesPlatform.signInAccepted, Time.deltaTime) = (true, 0.1f);
         PlayGamesPlatform.best.Clear();
