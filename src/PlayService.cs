@@ -30,15 +30,17 @@ public class PlayService
                 is_login = sucess;
                 if (isLogin())
                 {
-                    long ScorePlay = GetPlayScore(TunnelBirdService.leaderboard_ranking);
-                    if (PlayerPrefs.GetInt("Top") > ScorePlay)
+                    GetPlayScore(TunnelBirdService.leaderboard_ranking, (long ScorePlay) =>
                     {
-                        PlayService.PostScore(PlayerPrefs.GetInt("Top"), TunnelBirdService.leaderboard_ranking);
-                    }
-                    else
-                    {
-                        PlayerPrefs.SetInt("Top", (int)ScorePlay);
-                    }
+                        if (PlayerPrefs.GetInt("Top") > ScorePlay)
+                        {
+                            PlayService.PostScore(PlayerPrefs.GetInt("Top"), TunnelBirdService.leaderboard_ranking);
+                        }
+                        else
+                        {
+                            PlayerPrefs.SetInt("Top", (int)ScorePlay);
+                        }
+                    });
                 }
             });
         }
@@ -75,17 +77,14 @@ public class PlayService
         PlayGamesPlatform.Instance.ShowLeaderboardUI(leaderBoard);
     }
 
-    public static long GetPlayScore(string leaderBoard)
+    public static void GetPlayScore(string leaderBoard, Action<long> retorno)
     {
-       long Score =0;
-       
         PlayGamesPlatform.Instance.LoadScores(leaderBoard, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime,
             data =>
             {
-                Score = data.PlayerScore.value;
+                retorno(data.PlayerScore.value);
             }
             );
-        return Score;
     }
 
     public static void ShowRanking()

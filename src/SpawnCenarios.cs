@@ -28,6 +28,7 @@ public class SpawnCenarios : MonoBehaviour {
     
    void SpawnObjeto()
     {
+        if (Cenario1[0].activeSelf && Cenario1[1].activeSelf && Cenario2[0].activeSelf && Cenario2[1].activeSelf && Cenario3[0].activeSelf && Cenario3[1].activeSelf) return;
         switch (Random.Range(1,4))
         {
             case 1:

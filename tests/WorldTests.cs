@@ -78,9 +78,9 @@ public class WorldTests
         SpawnCenarios spawner = new GameObject("Spawn").AddComponent<SpawnCenarios>();
         (spawner.Cenario1, spawner.Cenario2, spawner.Cenario3, spawner.TempoSpawn) = (obstacles[0..2], obstacles[2..4], obstacles[4..6], 1);
         spawner.gameObject.SendMessage("Start");
-        for (int frame = 0; frame < 20; frame++)
+        for (int frame = 0; frame < 24; frame++)
         {
-            Assert.Equal(1 + frame / 4, obstacles.Count(o => o.activeSelf));
+            Assert.Equal(Math.Min(6, 1 + frame / 4), obstacles.Count(o => o.activeSelf));
             Time.time += Time.deltaTime;
             MonoBehaviour.ResumeCoroutines();
         }
